@@ -1,0 +1,50 @@
+using UnityEngine;
+
+
+
+/// <summary>
+/// Each member has a fixed integer value, and conversions to and from int depend on these exact
+/// numbers.
+/// </summary>
+public enum IOSDialogResult {
+    YES  = 0,
+    NO   = 1,
+	RATED   = 2,
+	REMIND  = 3,
+	DECLINED  = 4
+}
+
+
+public enum InAppPurchaseState {
+	Purchased  = 0,
+	Failed     = 1,
+	Deferred   = 2,
+	Restored   = 3
+}
+
+
+/// <summary>
+/// Codes run from 0 to 5. An int outside this range still casts to this type without error.
+/// </summary>
+public enum IOSTransactionErrorCode {
+	SKErrorUnknown				= 0,
+	SKErrorClientInvalid		= 1,
+	SKErrorPaymentCancelled		= 2,
+	SKErrorPaymentInvalid		= 3,
+	SKErrorPaymentNotAllowed	= 4,
+	SKErrorStoreProductNotAvailable	= 5
+}
+
+
+public enum IOSDateTimePickerMode {
+	Time	 = 1,
+	Date 	 = 2,
+	DateAndTime = 3,
+	CountdownTimer = 4
+}
+
+
+public enum IOSGalleryLoadImageFormat {
+	PNG  = 0,
+	JPEG = 1,
+}
