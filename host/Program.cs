@@ -115,6 +115,7 @@ public static class Program {
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position {2}, screen ({3:0}, {4:0})",
 			o.name, o.activeInHierarchy, o.transform.position, s.x, s.y));
 		foreach (Component c in o.GetComponents<Component>()) {
+			if (c is Text) Console.WriteLine("  text " + ((Text)c).text.Replace("\n", " | "));
 			if (c is Slider) Console.WriteLine("  slider " + ((Slider)c).value.ToString("0.###", CultureInfo.InvariantCulture));
 			if (c is Scrollbar) Console.WriteLine("  scrollbar " + ((Scrollbar)c).value.ToString("0.###", CultureInfo.InvariantCulture));
 			if (c is Toggle) Console.WriteLine("  toggle " + ((Toggle)c).isOn);

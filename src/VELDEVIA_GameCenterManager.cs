@@ -18,6 +18,8 @@ public class VELDEVIA_GameCenterManager : MonoBehaviour
 		DontDestroyOnLoad(this.gameObject);
 		
 		if (!IsInited) {
+			GameCenterManager.OnAuthFinished += OnAuthFinished;
+			GameCenterManager.init();
 			IsInited = true;
 		}
 	}
@@ -35,5 +37,6 @@ public class VELDEVIA_GameCenterManager : MonoBehaviour
 	
 	private void OnAuthFinished(ISN_Result res) 
 	{
+		SuccessAuth = res.IsSucceeded;
 	}
 }

@@ -71,6 +71,7 @@ public class VELDEVIA_Projectile : MonoBehaviour
 			speed,
 			transform.position.z,
 			PlayerPrefs.GetFloat("best_distance"));
+		FindObjectOfType<VELDEVIA_LauncherControl>().projectileDataDisplay.text = s;
 		
 		
 		// When the projectile is above the top of the viewport, its height is shown on the

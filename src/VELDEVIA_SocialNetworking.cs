@@ -12,9 +12,11 @@ public class VELDEVIA_SocialNetworking : MonoBehaviour {
 	}
 	
 	public void ShareFB() {
+		StartCoroutine(PostFBScreenshot());
 	}
 
 	public void ShareTwitter() {
+		StartCoroutine(PostTwitterSC());
 	}
 
 	public IEnumerator PostTwitterSC() {
@@ -25,6 +27,7 @@ public class VELDEVIA_SocialNetworking : MonoBehaviour {
 		Texture2D tex = getScreenShot();
 
 		string s = GetText();
+		ShareSheet.Post("Twitter", s, tex);
 
 		Destroy(tex);
 	}
@@ -35,6 +38,7 @@ public class VELDEVIA_SocialNetworking : MonoBehaviour {
 		Texture2D tex = getScreenShot();
 
 		string s = GetText();
+		ShareSheet.Post("Facebook", s, tex);
 
 		Destroy(tex);
 	}

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's physics, kept plain: bodies move by their velocity (gravity 9.81
 // down), a moving body's sphere collider meets sphere and axis-aligned box colliders, triggers send
 // OnTriggerEnter, solid contacts push out, bounce by the collider material and send
-// OnCollisionEnter. Rotation and scale are not simulated.
+// OnCollisionEnter on the first frame of a contact. Rotation and scale are not simulated.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -123,12 +123,12 @@ namespace UnityEngine {
 					}
 					Tuple<Collider, Collider> pair = Tuple.Create((Collider)me, other);
 					touching.Add(pair);
-					if (contacts.Contains(pair)) {
-						continue;
-					}
+					bool first = !contacts.Contains(pair);
 					if (me.isTrigger || other.isTrigger) {
-						Engine.Send(other.gameObject, "OnTriggerEnter", me);
-						Engine.Send(body.gameObject, "OnTriggerEnter", other);
+						if (first) {
+							Engine.Send(other.gameObject, "OnTriggerEnter", me);
+							Engine.Send(body.gameObject, "OnTriggerEnter", other);
+						}
 					} else {
 						body.transform.position += push;
 						Vector3 n = push.normalized;
@@ -138,8 +138,10 @@ namespace UnityEngine {
 							Vector3 tangent = body.velocity - n * vn;
 							body.velocity = tangent * (1 - pm.dynamicFriction) - n * (vn * pm.bounciness);
 						}
-						Engine.Send(other.gameObject, "OnCollisionEnter", new Collision { gameObject = body.gameObject });
-						Engine.Send(body.gameObject, "OnCollisionEnter", new Collision { gameObject = other.gameObject });
+						if (first) {
+							Engine.Send(other.gameObject, "OnCollisionEnter", new Collision { gameObject = body.gameObject });
+							Engine.Send(body.gameObject, "OnCollisionEnter", new Collision { gameObject = other.gameObject });
+						}
 					}
 				}
 			}
