@@ -12,6 +12,7 @@ static class Play {
 
 	public static void Boot() {
 		PlayerPrefs.DeleteAll();
+		DarkTonic.MasterAudio.MasterAudio.MasterVolumeLevel = 1f;
 		Output = new StringWriter();
 		Console.SetOut(Output);
 		Program.Start();
@@ -29,6 +30,23 @@ static class Play {
 
 	public static bool Active(string name) {
 		return Program.Find(name).activeInHierarchy;
+	}
+
+	public static string Text(string name) {
+		return Get<UnityEngine.UI.Text>(name).text;
+	}
+
+	/// <summary>
+	/// Makes the named obstacle its segment's active one, placed anew, as a shuffle would.
+	/// </summary>
+	public static GameObject Obstacle(string name) {
+		GameObject g = Program.Find(name);
+		foreach (VELDEVIA_Obstacle o in g.transform.parent.GetComponentsInChildren<VELDEVIA_Obstacle>()) {
+			o.gameObject.SetActive(false);
+		}
+		g.SetActive(true);
+		g.GetComponent<VELDEVIA_Obstacle>().Activate();
+		return g;
 	}
 
 	/// <summary>
