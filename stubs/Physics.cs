@@ -118,7 +118,7 @@ namespace UnityEngine {
 				}
 				foreach (Collider other in Colliders()) {
 					Vector3 push;
-					if (other.gameObject == body.gameObject || !Overlap(me, other, out push) || !me.enabled) {
+					if (other.gameObject == body.gameObject || !other.enabled || !other.gameObject.activeInHierarchy || !me.enabled || !Overlap(me, other, out push)) {
 						continue;
 					}
 					Tuple<Collider, Collider> pair = Tuple.Create((Collider)me, other);

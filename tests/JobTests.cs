@@ -159,4 +159,162 @@ public class JobTests {
 		Assert.False(Play.Active("GooberModel"));
 		Assert.True(Play.Active("FiredGooberModel"));
 	}
+
+	[Fact]
+	public void FlightFollowsWithTheCameraRecyclesSegmentsAndShowsHeightAndDetails() {
+		Play.MainLevel();
+		Play.Launch("0.5");
+		Play.Do("set CameraScrollbar 0.75", "send MainCamera SetRotationFromSlider CameraScrollbar", "frames 100");
+		GameObject ball = Program.Find("Projectile");
+		Assert.True(Play.Active("VELDEVIA_OOSPanel"));
+		Assert.Equal(ball.transform.position.y.ToString("0.00"), Play.Text("OOSText"));
+		Assert.StartsWith("--- Details ---", Play.Text("FlightDetails"));
+		Assert.Contains("Distance: " + ball.transform.position.z.ToString("0.00"), Play.Text("FlightDetails"));
+
+		Play.Do("frames 300");
+		Transform cam = Program.Find("MainCamera").transform;
+		Assert.Equal(320f, cam.rotation.eulerAngles.y, 0);
+		Assert.True(cam.position.z > ball.transform.position.z - 100);
+		Assert.Equal(-1f, Program.Find("SegCollider").transform.position.y);
+		Assert.Equal(ball.transform.position.z, Program.Find("SegCollider").transform.position.z);
+		Assert.Contains(Engine.Objects.Where(g => g.name.StartsWith("Segment") && g.name.Length == 8), g => g.transform.position.z == 570f);
+	}
+
+	[Fact]
+	public void ObstaclesBoostChangeMaterialEndTheRunAndTeleport() {
+		Play.MainLevel();
+		Play.Launch("0.5");
+		GameObject ball = Program.Find("Projectile");
+		Rigidbody body = ball.GetComponent<Rigidbody>();
+
+		GameObject fire = Play.Obstacle("FireAsteroid2");
+		ball.transform.position = fire.transform.position - new Vector3(0, 0, 4.5f);
+		body.velocity = new Vector3(0, -10, 60);
+		Play.Do("frames 1");
+		Assert.Equal(10.16f + 28.28f, body.velocity.y, 1);
+		Assert.Equal(60f + 28.28f, body.velocity.z, 1);
+		Assert.False(fire.activeSelf);
+
+		GameObject ice = Play.Obstacle("IceAsteroid2");
+		ball.transform.position = ice.transform.position - new Vector3(0, 0, 4.5f);
+		Play.Do("frames 1");
+		Assert.Same(ice.GetComponent<VELDEVIA_Asteroid>().PhysMat, ball.GetComponent<SphereCollider>().material);
+		Assert.True(Play.Active("IceAsteroid2Explosion") && !Play.Active("IceAsteroid2Rock"));
+
+		GameObject portal = Play.Obstacle("PortalPair2");
+		ball.transform.position = Program.Find("PortalPair2In").transform.position - new Vector3(0, 0, 1.5f);
+		body.velocity = new Vector3(0, -10, 60);
+		Play.Do("frames 1");
+		Assert.Equal(Program.Find("PortalPair2Out").transform.position, ball.transform.position);
+		Assert.Equal(10.16f + 1.41f, body.velocity.y, 1);
+
+		GameObject hole = Play.Obstacle("BlackHole2");
+		ball.transform.position = hole.transform.position - new Vector3(0, 0, 4.5f);
+		Play.Do("frames 1");
+		Assert.Equal(hole.transform.position, ball.transform.position);
+		Assert.False(body.useGravity);
+		Assert.True(Play.Active("EndPanel"));
+		Assert.Contains("Black Hole termination", Play.Output.ToString());
+	}
+
+	[Fact]
+	public void TappingAnAsteroidFiresTheLaserDestroysItAndHeatsTheLaser() {
+		Play.MainLevel();
+		GameObject rock = Play.Obstacle("FireAsteroid1");
+		Play.Do("click FireAsteroid1", "frames 1");
+		Assert.False(rock.GetComponent<Renderer>().enabled);
+		Assert.True(Play.Active("FireAsteroid1Explosion"));
+		Assert.Contains("Hit by a laser!!", Play.Output.ToString());
+		Assert.Contains("Sound: DroneLaser", Play.Output.ToString());
+		var laser = Play.Get<VELDEVIA_DroneLaser>("Drone");
+		Assert.Equal(1, laser.DestroyedTargets);
+		Assert.Equal(0.6f - 0.2f / 60, laser.Heat, 4);
+		Assert.Equal(laser.Heat, Play.Get<Slider>("HeatSlider").value);
+		Play.Do("frames 60");
+		Assert.Equal(0.4f - 0.2f / 60, laser.Heat, 3);
+	}
+
+	[Fact]
+	public void GameOverShowsTheRunsStatsPaysCreditsAndLeavesByReloadOrTitle() {
+		Play.MainLevel();
+		Play.Launch("0.3");
+		Play.Do("frames 3000");
+		Assert.True(Play.Active("EndPanel") && !Play.Active("MovingPanel") && Play.Active("VELDEVIA_UpgradeToggleButton"));
+		float z = Program.Find("Projectile").transform.position.z;
+		int credits = (int)Math.Floor(z * 0.05f);
+		Assert.Equal(string.Format("Distance: <color=#00ff00ff>{0:0.00}</color>\nBest Distance: {0:0.00}\nDestroyed Asteroids: 0\nCredits: {1} ({1} + 0)", z, credits),
+			Play.Text("FinalStats"));
+		Assert.Equal(z, PlayerPrefs.GetFloat("best_distance"));
+		Assert.Equal(100 + credits, PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.BalanceKey));
+
+		Play.Do("send Launcher ReloadLevel", "frames 1");
+		Assert.Equal("Loading", Application.loadedLevelName);
+		Play.Do("frames 10");
+		Assert.Equal("MainLevel", Application.loadedLevelName);
+		Play.Do("send Launcher BackToMain", "frames 10");
+		Assert.Equal("TitleScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void UpgradeLabUnlocksUpgradesWithCostTimerAndLevel() {
+		Play.MainLevel();
+		Play.Do("send VELDEVIA_UpgradeToggleButton ToggleUpgradeWindow", "frames 1");
+		Assert.True(Play.Active("UpgradesPanel") && !Play.Active("FiringPanel"));
+		Assert.Equal("Back", Play.Text("UpgradeButtonText"));
+		Assert.Equal("Balance: 100 CR", Play.Text("VELDEVIA_StatsDisplay"));
+		Assert.True(Play.Active("DL_UnlockPanel") && !Play.Active("DL_UpgradePanel"));
+
+		Play.Do("send UpgradesPanel UnlockLaser 100", "frames 1");
+		Assert.True(Play.Active("DL_UpgradePanel") && !Play.Active("DL_UnlockPanel"));
+		Assert.Equal("Balance: 0 CR", Play.Text("VELDEVIA_StatsDisplay"));
+		Assert.Equal("Upgrade: 0 CR", Play.Text("EnergyButtonText"));
+		Assert.Equal("Upgrade: 250 CR", Play.Text("CoolDownButtonText"));
+
+		Play.Do("send EnergyUpgrade UpgradeStat", "frames 1");
+		Assert.False(Play.Active("EnergyButton"));
+		Assert.Equal("59 seconds", Play.Text("EnergyTimerText"));
+		Assert.Equal("Level: 1/3", Play.Text("EnergyLevelText"));
+		Play.Do("send CoolDownUpgrade UpgradeStat");
+		Assert.Equal("Not Enough Credits", Play.Text("VELDEVIA_UIFader"));
+
+		PlayerPrefs.SetString(VELDEVIA_PrefsKeyManager.DroneLaser_Energy_EndTime_Key, DateTime.UtcNow.AddSeconds(-1).ToString());
+		Play.Do("frames 2");
+		Assert.Equal(1, PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.DroneLaser_EnergyKey));
+		Assert.Equal("Level: 1/3", Play.Text("EnergyLevelText"));
+		Assert.Equal("Upgrade: 250 CR", Play.Text("EnergyButtonText"));
+		Assert.True(Play.Active("EnergyButton"));
+
+		Play.Do("send VELDEVIA_UpgradeToggleButton ToggleUpgradeWindow");
+		Assert.True(Play.Active("FiringPanel") && !Play.Active("UpgradesPanel"));
+		Assert.Equal("Upgrade Lab", Play.Text("UpgradeButtonText"));
+	}
+
+	[Fact]
+	public void LeaderboardsShowAfterSignIn() {
+		Play.Boot();
+		Play.Do("frames 2");
+		Assert.True(VELDEVIA_GameCenterManager.SuccessAuth);
+		Assert.True(Play.Active("LeaderButton"));
+		Play.Do("send VELDEVIA_TitleCamera DisplayLeaderboards");
+		Assert.Contains("Leaderboards: all", Play.Output.ToString());
+
+		PlayerPrefs.SetInt(VELDEVIA_PrefsKeyManager.TutorialKey, 1);
+		Play.Do("send VELDEVIA_TitleCamera Play", "frames 12", "send Projectile Terminate", "frames 1");
+		Assert.True(Play.Active("GameOverLeaderButton"));
+		Play.Do("send Launcher DisplayLeaderboard");
+		Assert.Contains("Leaderboard: leader.space.goober", Play.Output.ToString());
+	}
+
+	[Fact]
+	public void ShareHandsTheDistanceTextAndAScreenshotToTheSheet() {
+		Play.MainLevel();
+		Program.Find("ProjectileParent").transform.position = new Vector3(0, 5, 123.5f);
+		Play.Do("send Projectile Terminate", "send VELDEVIA_SocialNetworking ShareFB", "frames 1",
+			"send VELDEVIA_SocialNetworking ShareTwitter", "frames 1");
+		string output = Play.Output.ToString();
+		Assert.Contains("Share to Facebook: I launched my Goober 123.5 meters", output);
+		Assert.Contains("Share to Twitter: I launched my Goober 123.5 meters", output);
+		Assert.Contains("[screenshot 1024x768]", output);
+		Assert.True(Play.Active("EndPanel"));
+	}
 }
