@@ -53,10 +53,6 @@ namespace UnityEngine {
 			Engine.Objects.Add(this);
 		}
 
-		public GameObject gameObject {
-			get { return this; }
-		}
-
 		public bool activeSelf {
 			get { return active; }
 		}
@@ -128,10 +124,6 @@ namespace UnityEngine {
 
 		public Transform transform {
 			get { return gameObject.transform; }
-		}
-
-		public string tag {
-			get { return gameObject.tag; }
 		}
 
 		public T GetComponent<T>() {

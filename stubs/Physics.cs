@@ -34,7 +34,6 @@ namespace UnityEngine {
 		public bool enabled = true;
 		public bool isTrigger;
 		public PhysicMaterial material;
-		public Vector3 center;
 	}
 
 	public class SphereCollider : Collider {
@@ -76,7 +75,7 @@ namespace UnityEngine {
 		}
 
 		static float Distance(Collider c, Vector3 o, Vector3 d) {
-			Vector3 centre = c.transform.position + c.center;
+			Vector3 centre = c.transform.position;
 			SphereCollider s = c as SphereCollider;
 			if (s != null) {
 				Vector3 m = o - centre;
@@ -152,7 +151,7 @@ namespace UnityEngine {
 		/// Whether the sphere overlaps the other collider, and the move that takes it out.
 		/// </summary>
 		static bool Overlap(SphereCollider s, Collider c, out Vector3 push) {
-			Vector3 p = s.transform.position + s.center, centre = c.transform.position + c.center;
+			Vector3 p = s.transform.position, centre = c.transform.position;
 			SphereCollider other = c as SphereCollider;
 			if (other != null) {
 				Vector3 d = p - centre;
