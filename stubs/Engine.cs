@@ -67,14 +67,6 @@ namespace UnityEngine {
 			return g.transform.parent == null ? g : Root(g.transform.parent.gameObject);
 		}
 
-		internal static void Remove(GameObject g) {
-			foreach (Transform c in g.transform.children.ToArray()) {
-				c.gameObject.destroyed = true;
-				Remove(c.gameObject);
-			}
-			Objects.Remove(g);
-		}
-
 		public static void Frame() {
 			Time.time = frameCount * Time.deltaTime;
 			Input.down = Input.clicked;

@@ -15,14 +15,6 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy(Object o) {
-			if (o is Component && !(o is Transform)) {
-				((Component)o).gameObject.components.Remove((Component)o);
-			}
-			GameObject g = o as GameObject;
-			if (g != null) {
-				g.transform.parent = null;
-				Engine.Remove(g);
-			}
 			o.destroyed = true;
 		}
 
