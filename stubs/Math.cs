@@ -168,7 +168,6 @@ namespace UnityEngine {
 		}
 
 		public float this[int index] {
-			get { return index == 0 ? r : index == 1 ? g : index == 2 ? b : a; }
 			set {
 				switch (index) {
 				case 0: r = value; break;
@@ -188,14 +187,11 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// A screen area; there are no pixels to read from it.
+	/// </summary>
 	public struct Rect {
-		public float x, y, width, height;
-
 		public Rect(float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
 		}
 	}
 

@@ -216,10 +216,7 @@ namespace UnityEngine {
 		internal int frame;
 	}
 
-	public class YieldInstruction {
-	}
-
-	public class WaitForSeconds : YieldInstruction {
+	public class WaitForSeconds {
 		internal float seconds;
 
 		public WaitForSeconds(float seconds) {
@@ -227,13 +224,13 @@ namespace UnityEngine {
 		}
 	}
 
-	public class WaitForEndOfFrame : YieldInstruction {
+	public class WaitForEndOfFrame {
 	}
 
 	/// <summary>
 	/// A scene load started by Application.LoadLevelAsync; the engine advances it each frame.
 	/// </summary>
-	public class AsyncOperation : YieldInstruction {
+	public class AsyncOperation {
 		internal int level;
 		public float progress;
 		public bool isDone;
