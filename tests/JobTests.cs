@@ -319,71 +319,19 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void HelperComponentsDoWhatTheirCodeSays() {
+	public void HelperComponentsDoWhatTheirCodeSaysInTheExample() {
 		Play.Boot();
-		Play.Do("frames 2");
-		GameObject label = new GameObject("Label");
-		label.AddComponent<Text>();
-		label.AddComponent<ShowSliderValue>();
-		label.AddComponent<AppendCharacter>().text = label.GetComponent<Text>();
-		Play.Do("send Label UpdateLabel 0.456", "send Label AppendText !");
-		Assert.Equal("46%!", Play.Text("Label"));
-
-		GameObject toggled = new GameObject("Toggled");
-		toggled.AddComponent<ToggledObject>();
-		Play.Do("send Toggled OnToggle TutorialToggle");
-		Assert.True(toggled.activeSelf);
-		Play.Do("set TutorialToggle false", "send Toggled OnToggle TutorialToggle");
-		Assert.False(toggled.activeSelf);
-
-		GameObject painted = new GameObject("Painted");
-		Renderer renderer = painted.AddComponent<Renderer>();
-		renderer.material = new Material();
-		painted.AddComponent<ChangeColor>();
-		GameObject lamp = new GameObject("Lamp");
-		Light light = lamp.AddComponent<Light>();
-		lamp.AddComponent<ChangeColor>();
-		Play.Do("send Painted SetRed 0.25", "send Lamp SetBlue 0.5");
-		Assert.Equal(new Color(0.25f, 1, 1), renderer.material.color);
-		Assert.Equal(new Color(1, 1, 0.5f), light.color);
-		lamp.AddComponent<IgnoreRaycast>();
-		Play.Do("click Painted", "click Lamp");
-		Assert.NotEqual(new Color(0.25f, 1, 1), renderer.material.color);
-		Assert.Equal(new Color(1, 1, 0.5f), light.color);
-
-		GameObject prism = new GameObject("Prism");
-		Image image = prism.AddComponent<Image>();
-		image.material.SetFloat("_Focus", 7f);
-		prism.AddComponent<PrismEffect>();
-		Play.Do("frames 30");
-		Assert.Equal(Mathf.Sin(Time.time) * 100f, image.material.GetFloat("_Focus"));
-		prism.SetActive(false);
-		Assert.Equal(7f, image.material.GetFloat("_Focus"));
-
-		GameObject spinner = new GameObject("Spinner");
-		spinner.AddComponent<Spin>();
-		GameObject window = new GameObject("Window");
-		window.AddComponent<TiltWindow>();
-		Play.Do("click 1024 768", "frames 60");
-		Assert.Equal(36f, spinner.transform.localEulerAngles.y, 0);
-		Assert.Equal(5f, window.transform.localEulerAngles.y, 0);
-		Assert.Equal(357f, window.transform.localEulerAngles.x, 0);
-
-		GameObject pushed = new GameObject("Pushed");
-		Rigidbody body = pushed.AddComponent<Rigidbody>();
-		body.useGravity = false;
-		pushed.AddComponent<TestForce>().testingForce = new Vector3(0, 0, 100);
-		pushed.AddComponent<MakePersistent>();
-		Play.Do("frames 119");
-		Assert.Equal(Vector3.zero, body.velocity);
-		Play.Do("frames 2");
-		Assert.Equal(new Vector3(0, 0, 2), body.velocity);
-		Assert.Contains("Force: (0.0, 0.0, 100.0) applied now.", Play.Output.ToString());
-
-		new GameObject("Loader").AddComponent<LoadNextLevel>().levelToLoad = 2;
-		Play.Do("frames 1");
-		Assert.Equal("Loading", Application.loadedLevelName);
-		Assert.Contains(pushed, Engine.Objects);
-		Assert.DoesNotContain(lamp, Engine.Objects);
+		Example.Main();
+		string output = Play.Output.ToString();
+		Assert.Contains("Label: 46%!", output);
+		Assert.Contains("Painted: RGBA(0.250, 1.000, 1.000, 1.000)\n> click Painted\nPainted: RGBA(", output);
+		Assert.DoesNotContain("> click Painted\nPainted: RGBA(0.250, 1.000, 1.000, 1.000)", output);
+		Assert.Contains("> click Lamp\nLamp: RGBA(1.000, 1.000, 0.500, 1.000)", output);
+		Assert.Contains("Prism focus: " + Mathf.Sin(31 * Time.deltaTime) * 100f + "\n", output);
+		Assert.Contains("Toggled, Prism focus: False, 7", output);
+		Assert.Contains("54.0, 0.0), (357.0, 5.0, 0.0)", output);
+		Assert.Contains("> frames 29\nPushed: (0.0, 0.0, 0.0)", output);
+		Assert.Contains("Force: (0.0, 0.0, 100.0) applied now.\nPushed: (0.0, 0.0, 2.0)", output);
+		Assert.Contains("Scene, Pushed kept: Loading, True", output);
 	}
 }

@@ -153,7 +153,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void LoadNextLevelWrapsPastTheLastSceneAndBelowTheFirst() {
+	public void LoadNextLevelWrapsBothWaysAndLoadsItsLevelOnStart() {
 		Play.MainLevel();
 		new GameObject("Next").AddComponent<LoadNextLevel>();
 		Play.Do("send Next OnClickEvent", "frames 1");
@@ -161,6 +161,9 @@ public class RuleTests {
 		new GameObject("Back").AddComponent<LoadNextLevel>().incrementOnClick = -1;
 		Play.Do("send Back OnClickEvent", "frames 1");
 		Assert.Equal("MainLevel", Application.loadedLevelName);
+		new GameObject("Start").AddComponent<LoadNextLevel>().levelToLoad = 2;
+		Play.Do("frames 1");
+		Assert.Equal("Loading", Application.loadedLevelName);
 	}
 
 	[Fact]
