@@ -57,7 +57,6 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return a.x == b.x && a.y == b.y && a.z == b.z; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
@@ -104,7 +103,7 @@ namespace UnityEngine {
 			get { return new Quaternion(0, 0, 0, 1); }
 		}
 
-		static Quaternion Axis(float degrees, float ax, float ay, float az) {
+		internal static Quaternion Axis(float degrees, float ax, float ay, float az) {
 			double h = degrees * Mathf.Deg2Rad / 2;
 			float s = (float)Math.Sin(h);
 			return new Quaternion(ax * s, ay * s, az * s, (float)Math.Cos(h));

@@ -1,7 +1,8 @@
-// Stand-in for the Unity engine's physics, kept plain: bodies move by their velocity (gravity 9.81
-// down), a moving body's sphere collider meets sphere and axis-aligned box colliders, triggers send
-// OnTriggerEnter, solid contacts push out, bounce by the collider material and send
-// OnCollisionEnter on the first frame of a contact. Rotation and scale are not simulated.
+// Stand-in for the Unity engine's physics, kept plain: bodies turn by their angular velocity and move
+// by their velocity (gravity 9.81 down), a moving body's sphere collider meets sphere and axis-aligned
+// box colliders, triggers send OnTriggerEnter, solid contacts push out, bounce by the collider
+// material and send OnCollisionEnter on the first frame of a contact. Colliders keep their axes and
+// scale is not simulated.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,7 +61,7 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The nearest collider along the ray within maxDistance, triggers included.
+		/// The nearest collider along the ray within maxDistance, triggers included, but not one that holds its start.
 		/// </summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance) {
 			hit = new RaycastHit { distance = maxDistance };
@@ -81,17 +82,17 @@ namespace UnityEngine {
 				Vector3 m = o - centre;
 				float b = Vector3.Dot(m, d), q = Vector3.Dot(m, m) - s.radius * s.radius;
 				float disc = b * b - q;
-				return disc < 0 || (q > 0 && b > 0) ? -1 : Math.Max(0, -b - (float)Math.Sqrt(disc));
+				return disc < 0 || q <= 0 || b > 0 ? -1 : -b - (float)Math.Sqrt(disc);
 			}
 			Vector3 half = ((BoxCollider)c).size / 2;
-			float near = 0, far = float.MaxValue;
+			float near = -float.MaxValue, far = float.MaxValue;
 			for (int i = 0; i < 3; i++) {
 				float lo = (Get(centre, i) - Get(half, i) - Get(o, i)) / Get(d, i);
 				float hi = (Get(centre, i) + Get(half, i) - Get(o, i)) / Get(d, i);
 				near = Math.Max(near, Math.Min(lo, hi));
 				far = Math.Min(far, Math.Max(lo, hi));
 			}
-			return near <= far ? near : -1;
+			return near <= far && near >= 0 ? near : -1;
 		}
 
 		static float Get(Vector3 v, int i) {
@@ -104,6 +105,10 @@ namespace UnityEngine {
 		internal static void Step() {
 			HashSet<Tuple<Collider, Collider>> touching = new HashSet<Tuple<Collider, Collider>>();
 			foreach (Rigidbody body in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Rigidbody>()).ToArray()) {
+				if (body.angularVelocity != Vector3.zero) {
+					Vector3 axis = body.angularVelocity.normalized;
+					body.transform.rotation = Quaternion.Axis(body.angularVelocity.magnitude * Time.deltaTime * Mathf.Rad2Deg, axis.x, axis.y, axis.z) * body.transform.rotation;
+				}
 				if (!body.useGravity && body.velocity == Vector3.zero) {
 					continue;
 				}

@@ -186,6 +186,7 @@ public class JobTests {
 		Play.Launch("0.5");
 		GameObject ball = Program.Find("Projectile");
 		Rigidbody body = ball.GetComponent<Rigidbody>();
+		GameObject rotary = Play.Obstacle("RotaryPair3");
 
 		GameObject fire = Play.Obstacle("FireAsteroid2");
 		ball.transform.position = fire.transform.position - new Vector3(0, 0, 4.5f);
@@ -215,6 +216,7 @@ public class JobTests {
 		Assert.False(body.useGravity);
 		Assert.True(Play.Active("EndPanel"));
 		Assert.Contains("Black Hole termination", Play.Output.ToString());
+		Assert.NotEqual(Quaternion.identity, rotary.transform.rotation);
 	}
 
 	[Fact]
