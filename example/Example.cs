@@ -28,7 +28,7 @@ public static class Example {
 	/// <summary>
 	/// The helpers on objects, as a scene would hold them.
 	/// </summary>
-	public static void Build() {
+	static void Build() {
 		GameObject label = new GameObject("Label");
 		label.AddComponent<ShowSliderValue>();
 		label.AddComponent<AppendCharacter>().text = label.AddComponent<Text>();
