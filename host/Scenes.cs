@@ -198,7 +198,7 @@ public static class Scenes {
 			hole.GetComponent<SphereCollider>().isTrigger = true;
 			hole.AddComponent<VELDEVIA_BlackHole>();
 			Portals(Obj("PortalPair" + i, segment).AddComponent<VELDEVIA_PlatformPortalPair>());
-			Portals(Body("RotaryPair" + i, segment, 0f).AddComponent<VELDEVIA_PlatformPortalPair_Rotary>());
+			Portals(Body("RotaryPair" + i, segment, 0f, 40f).AddComponent<VELDEVIA_PlatformPortalPair_Rotary>());
 		}
 	}
 
@@ -217,10 +217,10 @@ public static class Scenes {
 	}
 
 	/// <summary>
-	/// An object with a still body and a sphere collider, when a radius is given.
+	/// An object with a still body and a sphere collider, when a radius is given, at a height y.
 	/// </summary>
-	static GameObject Body(string name, GameObject parent, float radius) {
-		GameObject g = Obj(name, parent);
+	static GameObject Body(string name, GameObject parent, float radius, float y = 0) {
+		GameObject g = Obj(name, parent, 0, y);
 		g.AddComponent<Rigidbody>().useGravity = false;
 		if (radius > 0) {
 			g.AddComponent<SphereCollider>().radius = radius;
