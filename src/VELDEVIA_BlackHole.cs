@@ -17,10 +17,10 @@ public class VELDEVIA_BlackHole : VELDEVIA_Obstacle
 		rX = RotForce;
 		rY = RotForce;
 		
-		if (Random.Range(0, 1) == 0) {
+		if (Random.Range(0, 2) == 0) {
 			rX *= -1f * Random.Range(0.5f, 1f);
 		}
-		if (Random.Range(0, 1) == 0) {
+		if (Random.Range(0, 2) == 0) {
 			rY *= -1f * Random.Range(0.5f, 1f);
 		}
 		

@@ -143,8 +143,8 @@ public class VELDEVIA_UpgradePanelControl : MonoBehaviour
             }
 
             Debug.Log(start.ToString() + "\n" + end.ToString());
-            PlayerPrefs.SetString(key_prefix + "_start", start.ToString());
-            PlayerPrefs.SetString(key_prefix + "_end", end.ToString());
+            PlayerPrefs.SetString(key_prefix + "_start", start.ToString(System.Globalization.CultureInfo.InvariantCulture));
+            PlayerPrefs.SetString(key_prefix + "_end", end.ToString(System.Globalization.CultureInfo.InvariantCulture));
             PlayerPrefs.SetInt(key_prefix + "_upgrading", 1);
         }
         else

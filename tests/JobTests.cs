@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using DarkTonic.MasterAudio;
 using UnityEngine;
@@ -272,7 +273,12 @@ public class JobTests {
 		Assert.Equal("Upgrade: 0 CR", Play.Text("EnergyButtonText"));
 		Assert.Equal("Upgrade: 250 CR", Play.Text("CoolDownButtonText"));
 
+		// A device clock in 12-hour form still waits out the timer.
+		var clock12 = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		clock12.DateTimeFormat.LongTimePattern = "h:mm:ss tt";
+		CultureInfo.CurrentCulture = clock12;
 		Play.Do("send EnergyUpgrade UpgradeStat", "frames 1");
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.False(Play.Active("EnergyButton"));
 		Assert.Equal("59 seconds", Play.Text("EnergyTimerText"));
 		Assert.Equal("Level: 1/3", Play.Text("EnergyLevelText"));
