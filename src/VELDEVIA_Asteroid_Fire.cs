@@ -12,8 +12,8 @@ public class VELDEVIA_Asteroid_Fire : VELDEVIA_Asteroid
 	/// </summary>
 	protected override void ActivateAsteroid(GameObject o)
 	{
-		float y = strength * Mathf.Sin(angle * Mathf.PI / 180f);
-		float z = strength * Mathf.Cos(angle * Mathf.PI / 180f);
+		float y = strength * Mathf.Sin(angle * Mathf.Deg2Rad);
+		float z = strength * Mathf.Cos(angle * Mathf.Deg2Rad);
 		Vector3 power = new Vector3(0, y, z);
 		
 		Vector3 currentVelocity = o.GetComponent<Rigidbody>().velocity;

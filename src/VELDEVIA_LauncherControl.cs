@@ -107,8 +107,8 @@ public class VELDEVIA_LauncherControl : MonoBehaviour
 		angle = FindObjectOfType<VELDEVIA_Gyro>().X_theta;
 		
 		// Degrees are converted to radians. At 45 degrees with 1000 strength, y = z = about 707.
-		float y = strength * Mathf.Sin(angle*Mathf.PI/180f);
-		float z = strength * Mathf.Cos(angle*Mathf.PI/180f);
+		float y = strength * Mathf.Sin(angle * Mathf.Deg2Rad);
+		float z = strength * Mathf.Cos(angle * Mathf.Deg2Rad);
 		
 		Vector3 power = new Vector3(0, y, z);
 		

@@ -78,7 +78,7 @@ public class VELDEVIA_PlatformPortalPair : VELDEVIA_Obstacle
 		// Vertical velocity is flipped, then a fixed 45 degree push is added, about 70.7 on both y
 		// and z.
 		o.GetComponent<Rigidbody>().velocity = new Vector3(currentVelocity.x, -currentVelocity.y, currentVelocity.z);
-		o.GetComponent<Rigidbody>().AddForce(new Vector3(0f, trig_force * Mathf.Sin(angle*Mathf.PI/180f), trig_force * Mathf.Cos(angle*Mathf.PI/180f)));
+		o.GetComponent<Rigidbody>().AddForce(new Vector3(0f, trig_force * Mathf.Sin(angle * Mathf.Deg2Rad), trig_force * Mathf.Cos(angle * Mathf.Deg2Rad)));
 		
 		DeactivateColliders();
 	}
