@@ -94,7 +94,7 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			// returns to a clean launcher pose.
 			projectile.transform.parent = projectileParent.transform;
 			projectile.transform.localPosition = Vector3.zero;
-			projectile.transform.localRotation = Quaternion.Euler(Vector3.zero);
+			projectile.transform.localRotation = Quaternion.identity;
 
 			projectile.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			projectile.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
@@ -126,7 +126,7 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			
 			projectile.transform.parent = projectileParent.transform;
 			projectile.transform.localPosition = Vector3.zero;
-			projectile.transform.localRotation = Quaternion.Euler(Vector3.zero);
+			projectile.transform.localRotation = Quaternion.identity;
 			
 			projectile.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			projectile.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;

@@ -25,16 +25,16 @@ public class VELDEVIA_UpgradePanelControl : MonoBehaviour
         switch(u_type)
         {
             case UpgradeType.DroneLaser_Energy:
-                key_prefix = "drone_laser_energy";
+                key_prefix = VELDEVIA_PrefsKeyManager.DroneLaser_EnergyKey;
                 break;
             case UpgradeType.DroneLaser_CoolDown:
-                key_prefix = "drone_laser_cooldown";
+                key_prefix = VELDEVIA_PrefsKeyManager.DroneLaser_CoolDownKey;
                 break;
             case UpgradeType.SpaceGoober_Bounce:
-                key_prefix = "goober_bounce";
+                key_prefix = VELDEVIA_PrefsKeyManager.Goober_BounceKey;
                 break;
             case UpgradeType.SpaceGoober_Friction:
-                key_prefix = "goober_friction";
+                key_prefix = VELDEVIA_PrefsKeyManager.Goober_FrictionKey;
                 break;
         }
 	}
