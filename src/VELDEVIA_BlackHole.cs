@@ -13,9 +13,8 @@ public class VELDEVIA_BlackHole : VELDEVIA_Obstacle
 	{
 		base.Awake();
 		
-		float rX, rY;
-		rX = RotForce;
-		rY = RotForce;
+		float rX = RotForce;
+		float rY = RotForce;
 		
 		if (Random.Range(0, 2) == 0) {
 			rX *= -1f * Random.Range(0.5f, 1f);
@@ -34,7 +33,7 @@ public class VELDEVIA_BlackHole : VELDEVIA_Obstacle
 	/// </summary>
 	public override void Activate()
 	{
-		transform.localPosition = new Vector3(0f, (float)Random.Range(5, 50), (float)Random.Range(-30, 30));
+		transform.localPosition = new Vector3(0f, Random.Range(5, 50), Random.Range(-30, 30));
 		
 		// Sounds play only in MainLevel, so other scenes stay silent.
 		if (Application.loadedLevelName.Equals("MainLevel")) {

@@ -52,7 +52,6 @@ public class VELDEVIA_Projectile : MonoBehaviour
 			return;
 		}
 		
-		string s = string.Empty;
 		float height = transform.position.y;
 		if (height > max_height) {
 			max_height = height;
@@ -62,7 +61,7 @@ public class VELDEVIA_Projectile : MonoBehaviour
 		}
 			
 		float speed = GetComponent<Rigidbody>().velocity.z;
-		s = string.Format("--- Details ---\nHeight -\n\t Current: {0:0.00}\n\t Max Since Bounce: {1:0.00}\n\t Max Last Bounce: {2:0.00}\n\t Max: {3:0.00}\n\nBounces: {4}\nSpeed: {5:0.00}\nDistance: {6:0.00}\nBest Distance: {7:0.00}\n",
+		string s = string.Format("--- Details ---\nHeight -\n\t Current: {0:0.00}\n\t Max Since Bounce: {1:0.00}\n\t Max Last Bounce: {2:0.00}\n\t Max: {3:0.00}\n\nBounces: {4}\nSpeed: {5:0.00}\nDistance: {6:0.00}\nBest Distance: {7:0.00}\n",
 			height,
 			max_height_since_bounce,
 			max_height_last_bounce,

@@ -20,7 +20,7 @@ public class VELDEVIA_SettingsManager : MonoBehaviour {
 
 		// Tutorial key 0 means the tutorial is still pending, so the toggle shows on; a missing
 		// key also reads as 0.
-		tutorialToggle.isOn = PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.TutorialKey) == 0 ? true : false; 
+		tutorialToggle.isOn = PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.TutorialKey) == 0;
 
 		volumeSlider.value = DarkTonic.MasterAudio.MasterAudio.MasterVolumeLevel;
 	}
@@ -54,7 +54,7 @@ public class VELDEVIA_SettingsManager : MonoBehaviour {
 		if (reset) {
 			// The toggle is refreshed after Reset because Reset rewrites the tutorial key to 0.
 			Reset();
-			tutorialToggle.isOn = PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.TutorialKey) == 0 ? true : false; 
+			tutorialToggle.isOn = PlayerPrefs.GetInt(VELDEVIA_PrefsKeyManager.TutorialKey) == 0;
 		}
 
 		backButton.interactable = true;

@@ -26,8 +26,7 @@ public class VELDEVIA_SocialNetworking : MonoBehaviour {
 
 		Texture2D tex = getScreenShot();
 
-		string s = GetText();
-		ShareSheet.Post("Twitter", s, tex);
+		ShareSheet.Post("Twitter", GetText(), tex);
 
 		Destroy(tex);
 	}
@@ -37,20 +36,17 @@ public class VELDEVIA_SocialNetworking : MonoBehaviour {
 
 		Texture2D tex = getScreenShot();
 
-		string s = GetText();
-		ShareSheet.Post("Facebook", s, tex);
+		ShareSheet.Post("Facebook", GetText(), tex);
 
 		Destroy(tex);
 	}
 
 	string GetText() {
-		string s = string.Empty;
-
 		VELDEVIA_Projectile proj = FindObjectOfType<VELDEVIA_Projectile>();
 		// Distance is the projectile's z position, unrounded, so the text can show many decimals.
 		float dist = proj.transform.position.z;
 
-		s = string.Format("I launched my Goober {0} meters in Space Goober Launcher! How far can you get?", dist);
+		string s = string.Format("I launched my Goober {0} meters in Space Goober Launcher! How far can you get?", dist);
 
 		Debug.Log(s);
 
