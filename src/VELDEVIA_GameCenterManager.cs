@@ -8,7 +8,7 @@ public class VELDEVIA_GameCenterManager : MonoBehaviour
 	/// Read each frame by the game-over panel and checked before showing the leaderboard.
 	/// </summary>
 	public static bool SuccessAuth = false;
-	private string leader_easy_surv = "leader.space.goober";
+	private string leaderboardId = "leader.space.goober";
 	
 	public static bool IsInited = false;
 	

@@ -25,7 +25,7 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 	public GameObject drone;
 	public GameObject projectileParent;
 	public GameObject projectile;
-	private VELDEVIA_Projectile sglp;
+	private VELDEVIA_Projectile proj;
 
 	/// <summary>
 	/// The player's volume is saved here so it can be restored when leaving, since the tutorial
@@ -56,7 +56,7 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 
 		fireButtonLabel.SetActive(false);
 
-		sglp = projectile.GetComponent<VELDEVIA_Projectile>();
+		proj = projectile.GetComponent<VELDEVIA_Projectile>();
 
 		// A fixed seed makes the tutorial's random choices the same on every run.
 		UnityEngine.Random.seed = 0;
@@ -102,8 +102,8 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			drone.transform.position = new Vector3(60, 20, 0);
 			drone.transform.rotation = Quaternion.Euler(new Vector3(15, 270, 0));
 			
-			sglp.defaultProj.SetActive(true);
-			sglp.postFiredProj.SetActive(false);
+			proj.defaultProj.SetActive(true);
+			proj.postFiredProj.SetActive(false);
 			
 			tutorial_text.text = "Welcome to Space Goober Launcher!!\n\nThe goal of this game is for you, the player, to launch your Goober as far as possible, avoiding bad obstacles and utilising good obstacles.\n\nThis tutorial will step you through the basics of the game, including controls, obstacles, and the upgrade system.\n\nPush the 'Next' button below to step through the tutorial.";
 
@@ -134,8 +134,8 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			drone.transform.position = new Vector3(60, 20, 0);
 			drone.transform.rotation = Quaternion.Euler(new Vector3(15, 270, 0));
 
-			sglp.defaultProj.SetActive(true);
-			sglp.postFiredProj.SetActive(false);
+			proj.defaultProj.SetActive(true);
+			proj.postFiredProj.SetActive(false);
 			
 			tutorial_text.text = "The controls for this game are fairly simple.\n\nTo the left are a pair of sliders. These control the angle in which the cannon will fire, and the power of the shot.\n\nAngle is controlled simply by moving the slider to the desired position.\n\nPower requires tapping the Fire button 3 times. For maximum power the button must be pressed while the slider is within the bounds of the red 'sweet spot'";
 
@@ -168,8 +168,8 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			drone.transform.position = new Vector3(48, 20, 98);
 			drone.transform.rotation = Quaternion.Euler(new Vector3(0, 320, 0));
 			
-			sglp.defaultProj.SetActive(false);
-			sglp.postFiredProj.SetActive(true);
+			proj.defaultProj.SetActive(false);
+			proj.postFiredProj.SetActive(true);
 
 			tutorial_text.text = "This is the UI shown having fired the Goober.\n\nAt the bottom of the screen is a slider used to control the viewing angle of the main camera.\n\nAt the right of the screen is your laser's heat indicator. The laser is used to destroy offending asteroids. Don't let it get too hot.";
 			
@@ -197,8 +197,8 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			drone.transform.position = new Vector3(16, 16, 336);
 			drone.transform.rotation = Quaternion.Euler(new Vector3(0, 320, 0));
 			
-			sglp.defaultProj.SetActive(false);
-			sglp.postFiredProj.SetActive(true);
+			proj.defaultProj.SetActive(false);
+			proj.postFiredProj.SetActive(true);
 
 			tutorial_text.text = "The launch ends when either the Goober runs out of bounce or encounters a Black Hole, as shown here.\n\nEach run earns you some Credits that you can put towards upgrading your laser and evolving your Goober.\nThese Credits are earnt based on distance and asteroids destroyed.";
 			
@@ -226,8 +226,8 @@ public class VELDEVIA_TutorialControl : MonoBehaviour {
 			drone.transform.position = new Vector3(16, 16, 336);
 			drone.transform.rotation = Quaternion.Euler(new Vector3(0, 320, 0));
 			
-			sglp.defaultProj.SetActive(false);
-			sglp.postFiredProj.SetActive(true);
+			proj.defaultProj.SetActive(false);
+			proj.postFiredProj.SetActive(true);
 
 			tutorial_text.text = "This is the Upgrade Lab, accessed through the button at the top right of the screen pre- and post-launch.\n\nEach upgrade will cost credits and take a variable amount of time.\n\n\nPush 'Next' again to start playing!";
 			
