@@ -9,7 +9,7 @@ public class VELDEVIA_ProjectileFollow : MonoBehaviour {
 	public float max_theta = 80;
 
 	public float disp_speed = 3;
-	public float min_disp = 25; // Not currently used
+	public float min_disp = 25;
 	public float max_disp = 100; // Not currently used
 	public float proj_disp = 75;
 
