@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// The integer values are set explicitly, so reordering members does not change what each one
-/// converts to.
-/// </summary>
 public enum GCCollectionType{
 	GLOBAL			= 1,
 	FRIENDS			= 0

@@ -2,10 +2,6 @@ using UnityEngine;
 
 
 
-/// <summary>
-/// Each member has a fixed integer value, and conversions to and from int depend on these exact
-/// numbers.
-/// </summary>
 public enum IOSDialogResult {
     YES  = 0,
     NO   = 1,
@@ -23,9 +19,6 @@ public enum InAppPurchaseState {
 }
 
 
-/// <summary>
-/// Codes run from 0 to 5. An int outside this range still casts to this type without error.
-/// </summary>
 public enum IOSTransactionErrorCode {
 	SKErrorUnknown				= 0,
 	SKErrorClientInvalid		= 1,
